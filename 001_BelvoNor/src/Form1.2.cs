@@ -164,7 +164,7 @@ namespace BelvoNor
 
         void button12_Click(object sender, EventArgs e)
         {
-            int period = cbxHeadPeriod.SelectedIndex + 48;
+            int period = cbxHeadPeriod.SelectedIndex + 47;
             int id = (int)cbxHeadId.Value;
             ChangePicByte(period, id);
             MessageBox.Show("保存成功");

@@ -7,8 +7,95 @@ namespace BelvoNor
 {
 	public partial class Form1 : System.Windows.Forms.Form
 	{
+		#region  Data
+		private bool cannotSave, isLib, isSsv, isRlb;
+		//未载入任何文件
+		private bool noRlb = true;
+		private int g_idHero, g_idCity, g_idGood, g_idSavHero, g_idSavCity, savPeriod, savByteLen;
+		private string g_filename, g_filename1;
+		//LIB库数据，按时期存放
+		private HERO[,] hero = new HERO[4, 200];
+		private CITY[,] city = new CITY[4, 38];
+		private GOOD[,] good = new GOOD[4, 33];
+		private string[,] heroname = new string[4, 200];
+		private string[] cityname = new string[38];
+		private string[] goodname = new string[33];
+		//存档数据
+		private HERO[] savhero = new HERO[200];
+		private CITY[] savcity = new CITY[38];
+		private string[] savheroname = new string[200];
+		private string[] savcityname = new string[38];
+		private byte[] savByte = new byte[3245 + 2708];
+		private byte[,] g_GoodsQueue = new byte[4, 33];
+		//资源数据，每个资源一行
+		private byte[,] resByte;
+		private RCHEAD[] rchead;
+		private RIDX[] ridx;
+		private byte[,] resPicByte = new byte[200, 1024 * 16];
+		private int[] resPicByteLen = new int[200];
+		#endregion
+
+		public Form1()
+		{
+			InitializeComponent();
+			cbxHeroPeriod.SelectedIndex = 0;
+			cbxCityPeriod.SelectedIndex = 0;
+			cbxGoodPeriod.SelectedIndex = 0;
+		}
+
 		#region  Function Set
 		
+		private void SaveHeroData()
+		{
+			int index = cbxHeroPeriod.SelectedIndex;
+			int i = g_idHero;
+			heroname[index, i] = tbxHeroName.Text;
+			hero[index, i].Belong = (byte)cbxHeroBelong.SelectedIndex;
+			hero[index, i].Level = Convert.ToByte(tbxHeroDegree.Text);
+			hero[index, i].Force = Convert.ToByte(tbxHeroForce.Text);
+			hero[index, i].IQ = Convert.ToByte(tbxHeroIQ.Text);
+			hero[index, i].Devotion = Convert.ToByte(tbxHeroDevotion.Text);
+			hero[index, i].Character = (byte)cbxHeroCharacter.SelectedIndex;
+			hero[index, i].ArmsType = (byte)cbxHeroArmsType.SelectedIndex;
+			hero[index, i].Age = Convert.ToByte(tbxHeroAge.Text);
+		}
+
+		private void SetHeroData()
+		{
+			int index = cbxHeroPeriod.SelectedIndex;
+			int i = Convert.ToInt32(cbxHeroId.Value);
+			cbxHeroBelong.SelectedIndex = hero[index, i].Belong;
+			tbxHeroDegree.Text = hero[index, i].Level.ToString();
+			tbxHeroForce.Text = hero[index, i].Force.ToString();
+			tbxHeroIQ.Text = hero[index, i].IQ.ToString();
+			tbxHeroDevotion.Text = hero[index, i].Devotion.ToString();
+			cbxHeroCharacter.SelectedIndex = hero[index, i].Character;
+			cbxHeroArmsType.SelectedIndex = hero[index, i].ArmsType;
+			tbxHeroAge.Text = hero[index, i].Age.ToString();
+		}
+
+		private void SetHeroInfo()
+		{
+			cbxHeroBelong.Items.Clear();
+			cbxHeroBelong.Items.Add("无");
+			for (int i = 0; i < 200; i++)
+			{
+				cbxHeroBelong.Items.Add(heroname[cbxHeroPeriod.SelectedIndex, i]);
+			}
+		}
+
+		private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			if (noRlb) return;
+			cannotSave = true;
+			cbxHeroId.Value = 0;
+			SetHeroInfo();
+			SetHeroData();
+			tbxHeroName.Text = heroname[cbxHeroPeriod.SelectedIndex, Convert.ToInt32(cbxHeroId.Value)];
+			g_idHero = 0;
+			cannotSave = false;
+		}
+
         private void SaveSavHeroData()
 		{
 			// g_idSavHero is the hero shown before the id changed. Only these eight fields are
@@ -190,7 +277,7 @@ namespace BelvoNor
             {
                 // The file name is the entry number less 47, then the picture number, so entry 48,
                 // picture 3 gives "1_3.bmp". Image.Save replaces an existing file of that name.
-                string p = path + "\\" + (index - 47) + "_" + picno + ".bmp";
+                string p = System.IO.Path.Combine(path, (index - 47) + "_" + picno + ".bmp");
                 img.Save(p, ImageFormat.Bmp);
             }
         }
@@ -268,6 +355,41 @@ namespace BelvoNor
 				g.DrawImage(img, r);
 				g.Dispose();
 			}
+		}
+
+		//用选择的图片替换头像，尺寸须与原头像相同
+		private void ChangePicByte(int index, int picno)
+		{
+			int width = resByte[index, 0] + resByte[index, 1] * 256;
+			int height = resByte[index, 2] + resByte[index, 3] * 256;
+			Bitmap bmp = new Bitmap(textBox2.Text);
+			if (bmp.Width != width || bmp.Height != height)
+			{
+				bmp.Dispose();
+				MessageBox.Show("图片尺寸应为" + width + "x" + height);
+				return;
+			}
+			//每行 (width+7)/8 字节，高位在前，深色点为1
+			int row = (width + 7) / 8;
+			int start = 6 + picno * row * height;
+			for (int y = 0; y < height; y++)
+			{
+				for (int x = 0; x < width; x++)
+				{
+					int k = start + y * row + x / 8;
+					if (x % 8 == 0)
+					{
+						resByte[index, k] = 0;
+					}
+					if (bmp.GetPixel(x, y).GetBrightness() < 0.5f)
+					{
+						resByte[index, k] |= (byte)(0x80 >> (x % 8));
+					}
+				}
+			}
+			bmp.Dispose();
+			InitResPic(index, picno, 0);
+			ShowInBox(index, picno);
 		}
 
 		//直接显示JPG图片
@@ -475,6 +597,99 @@ namespace BelvoNor
 			cbxGoodAppearCityId.SelectedIndex = good[index, no].AppearCityId;
 		}
 
+		private void button1_Click(object sender, System.EventArgs e)
+		{
+			if (tbxHeroName.Text != "" && cbxHeroBelong.SelectedIndex >= 0 && !cannotSave)
+			{
+				SaveHeroData();
+			}
+			UpdateHero(60);
+			UpdateHeroName(61, 0);
+			UpdateHeroName(69, 1);
+			UpdateHeroName(70, 2);
+			UpdateHeroName(71, 3);
+			MessageBox.Show("保存成功");
+		}
+
+		private void UpdateHero(int resselected)
+		{
+			byte[] d = GetRes(resselected);
+			for (int i = 0; i < 4; i++)
+			{
+				for (int k = 0; k < 200; k++)
+				{
+					WriteHero(hero[i, k], d, (i * 200 + k) * 15);
+				}
+			}
+			PutRes(resselected, d);
+		}
+
+		private void UpdateCity(int resselected)
+		{
+			byte[] d = GetRes(resselected);
+			for (int i = 0; i < 4; i++)
+			{
+				for (int k = 0; k < 38; k++)
+				{
+					WriteCity(city[i, k], d, (i * 38 + k) * 31);
+				}
+			}
+			PutRes(resselected, d);
+		}
+
+		//各时期城池的道具起点和数量
+		private void UpdateCityGoodInfo(int resselected)
+		{
+			for (int i = 0; i < 4; i++)
+			{
+				for (int k = 0; k < 38; k++)
+				{
+					resByte[resselected, (i * 38 + k) * 31 + 29] = city[i, k].ToolQueue;
+					resByte[resselected, (i * 38 + k) * 31 + 30] = city[i, k].Tools;
+				}
+			}
+		}
+
+		private void UpdateGood(int resselected)
+		{
+			for (int i = 0; i < 33; i++)
+			{
+				resByte[resselected, i * 6] = good[0, i].idx;
+				resByte[resselected, i * 6 + 1] = good[0, i].useflag;
+				resByte[resselected, i * 6 + 2] = good[0, i].at;
+				resByte[resselected, i * 6 + 3] = good[0, i].iq;
+				resByte[resselected, i * 6 + 4] = good[0, i].move;
+				resByte[resselected, i * 6 + 5] = good[0, i].arm;
+			}
+		}
+
+		//道具出现条件，按时期存放
+		private void UpdateGoodCon(int resselected)
+		{
+			for (int i = 0; i < 4; i++)
+			{
+				for (int k = 0; k < 33; k++)
+				{
+					resByte[resselected, (i * 33 + k) * 3] = good[i, k].AppearYear;
+					resByte[resselected, (i * 33 + k) * 3 + 1] = good[i, k].SearchId;
+					resByte[resselected, (i * 33 + k) * 3 + 2] = good[i, k].AppearCityId;
+				}
+			}
+		}
+
+		//武将姓名，与城池名相同，每字节加192
+		private void UpdateHeroName(int resselected, int period)
+		{
+			for (int i = 0; i < 200; i++)
+			{
+				byte[] t = System.Text.Encoding.Default.GetBytes(heroname[period, i]);
+				for (int k = 0; k < 10; k++)
+				{
+					resByte[resselected, i * 10 + k] = (byte)((k < t.Length ? t[k] : 0) + 192);
+				}
+			}
+		}
+
 		private void button3_Click(object sender, System.EventArgs e)
 		{
 			if (tbxCityName.Text != "" && cbxCityBelong.SelectedIndex >= 0 && !cannotSave)
@@ -603,6 +818,36 @@ namespace BelvoNor
 		private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			InitPanel(tabControl1.SelectedIndex);
+		}
+
+		//切换页面时重建名称列表，重画头像
+		private void InitPanel(int index)
+		{
+			if (noRlb) return;
+			if (index == 0)
+			{
+				int belong = cbxHeroBelong.SelectedIndex;
+				SetHeroInfo();
+				cbxHeroBelong.SelectedIndex = belong;
+			}
+			else if (index == 1)
+			{
+				int belong = cbxCityBelong.SelectedIndex;
+				SetCityInfo();
+				cbxCityBelong.SelectedIndex = belong;
+			}
+			else if (index == 2)
+			{
+				int search = cbxGoodSearchId.SelectedIndex;
+				int where = cbxGoodAppearCityId.SelectedIndex;
+				SetGoodInfo();
+				cbxGoodSearchId.SelectedIndex = search;
+				cbxGoodAppearCityId.SelectedIndex = where;
+			}
+			else if (index == 3)
+			{
+				ShowInBox(cbxHeadPeriod.SelectedIndex + 47, (int)cbxHeadId.Value);
+			}
 		}
 
 		private void 关于天际边三国霸业修改程序ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -792,6 +1037,229 @@ namespace BelvoNor
 			}
 		}
 
+		private void MyOpen(string filename)
+		{
+			byte[] b = System.IO.File.ReadAllBytes(filename);
+			//索引表在最低的资源偏移处结束
+			int lowest = b.Length;
+			for (int i = 0; i * 4 < lowest; i++)
+			{
+				int off = BitConverter.ToInt32(b, i * 4);
+				if (off > 0 && off < lowest)
+				{
+					lowest = off;
+				}
+			}
+			int n = lowest / 4;
+			rchead = new RCHEAD[n];
+			ridx = new RIDX[n];
+			int max = 0;
+			for (int r = 0; r < n; r++)
+			{
+				rchead[r] = new RCHEAD();
+				ridx[r] = new RIDX();
+				int off = BitConverter.ToInt32(b, r * 4);
+				if (off == 0) continue;
+				ridx[r].offset = off;
+				rchead[r].ResLen = BitConverter.ToInt32(b, off);
+				rchead[r].ResId = BitConverter.ToUInt16(b, off + 4);
+				rchead[r].ItmCnt = BitConverter.ToUInt16(b, off + 6);
+				rchead[r].ItmLen = BitConverter.ToUInt16(b, off + 8);
+				rchead[r].ResKey = b[off + 10];
+				rchead[r].Reserved = b[off + 11];
+				ridx[r].rlen = rchead[r].ResLen;
+				max = Math.Max(max, rchead[r].ResLen - 12);
+			}
+			resByte = new byte[n, max];
+			for (int r = 0; r < n; r++)
+			{
+				for (int i = 0; i < ridx[r].rlen - 12; i++)
+				{
+					resByte[r, i] = b[ridx[r].offset + 12 + i];
+				}
+			}
+
+			byte[] d = GetRes(60);
+			byte[] c = GetRes(56);
+			byte[] g = GetRes(66);
+			int[] heroRes = { 61, 69, 70, 71 };
+			for (int p = 0; p < 4; p++)
+			{
+				for (int i = 0; i < 200; i++)
+				{
+					hero[p, i] = ReadHero(d, (p * 200 + i) * 15);
+					heroname[p, i] = ReadName(heroRes[p], i, 192);
+				}
+				for (int i = 0; i < 38; i++)
+				{
+					city[p, i] = ReadCity(c, (p * 38 + i) * 31);
+				}
+				for (int i = 0; i < 33; i++)
+				{
+					good[p, i] = new GOOD();
+					good[p, i].AppearYear = g[(p * 33 + i) * 3];
+					good[p, i].SearchId = g[(p * 33 + i) * 3 + 1];
+					good[p, i].AppearCityId = g[(p * 33 + i) * 3 + 2];
+				}
+			}
+			for (int i = 0; i < 38; i++)
+			{
+				cityname[i] = ReadName(57, i, 192);
+			}
+			for (int i = 0; i < 33; i++)
+			{
+				goodname[i] = ReadName(72, i, 195);
+				good[0, i].idx = resByte[65, i * 6];
+				good[0, i].useflag = resByte[65, i * 6 + 1];
+				good[0, i].at = resByte[65, i * 6 + 2];
+				good[0, i].iq = resByte[65, i * 6 + 3];
+				good[0, i].move = resByte[65, i * 6 + 4];
+				good[0, i].arm = resByte[65, i * 6 + 5];
+			}
+		}
+
+		//写回LIB库：索引表、各资源头和数据
+		private void MySave(string filename)
+		{
+			System.IO.FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+			System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs);
+			for (int r = 0; r < ridx.Length; r++)
+			{
+				bw.Write(ridx[r].offset);
+			}
+			for (int r = 0; r < ridx.Length; r++)
+			{
+				if (ridx[r].offset == 0) continue;
+				bw.Seek(ridx[r].offset, System.IO.SeekOrigin.Begin);
+				bw.Write(rchead[r].ResLen);
+				bw.Write((UInt16)rchead[r].ResId);
+				bw.Write((UInt16)rchead[r].ItmCnt);
+				bw.Write((UInt16)rchead[r].ItmLen);
+				bw.Write((byte)rchead[r].ResKey);
+				bw.Write((byte)rchead[r].Reserved);
+				bw.Write(GetRes(r));
+			}
+			bw.Close();
+			fs.Close();
+		}
+
+		//取出一个资源的数据
+		private byte[] GetRes(int r)
+		{
+			byte[] d = new byte[ridx[r].rlen - 12];
+			for (int i = 0; i < d.Length; i++)
+			{
+				d[i] = resByte[r, i];
+			}
+			return d;
+		}
+
+		private void PutRes(int r, byte[] d)
+		{
+			for (int i = 0; i < d.Length; i++)
+			{
+				resByte[r, i] = d[i];
+			}
+		}
+
+		//姓名每个10字节，减去add后以0结束
+		private string ReadName(int r, int no, byte add)
+		{
+			byte[] t = new byte[10];
+			int len = 0;
+			while (len < 10 && (byte)(resByte[r, no * 10 + len] - add) != 0)
+			{
+				t[len] = (byte)(resByte[r, no * 10 + len] - add);
+				len++;
+			}
+			return System.Text.Encoding.Default.GetString(t, 0, len);
+		}
+
+		//武将记录15字节，城池记录31字节，LIB库与存档相同
+		private HERO ReadHero(byte[] b, int k)
+		{
+			HERO h = new HERO();
+			h.Id = b[k];
+			h.Belong = b[k + 1];
+			h.Level = b[k + 2];
+			h.Force = b[k + 3];
+			h.IQ = b[k + 4];
+			h.Devotion = b[k + 5];
+			h.Character = b[k + 6];
+			h.Experience = b[k + 7];
+			h.Thew = b[k + 8];
+			h.ArmsType = b[k + 9];
+			h.Arms = BitConverter.ToUInt16(b, k + 10);
+			h.Equip[0] = b[k + 12];
+			h.Equip[1] = b[k + 13];
+			h.Age = b[k + 14];
+			return h;
+		}
+
+		private void WriteHero(HERO h, byte[] b, int k)
+		{
+			b[k] = h.Id;
+			b[k + 1] = h.Belong;
+			b[k + 2] = h.Level;
+			b[k + 3] = h.Force;
+			b[k + 4] = h.IQ;
+			b[k + 5] = h.Devotion;
+			b[k + 6] = h.Character;
+			b[k + 7] = h.Experience;
+			b[k + 8] = h.Thew;
+			b[k + 9] = h.ArmsType;
+			BitConverter.GetBytes(h.Arms).CopyTo(b, k + 10);
+			b[k + 12] = (byte)h.Equip[0];
+			b[k + 13] = (byte)h.Equip[1];
+			b[k + 14] = h.Age;
+		}
+
+		private CITY ReadCity(byte[] b, int k)
+		{
+			CITY c = new CITY();
+			c.Id = b[k];
+			c.Belong = b[k + 1];
+			c.SatrapId = b[k + 2];
+			c.FarmingLimit = BitConverter.ToUInt16(b, k + 3);
+			c.Farming = BitConverter.ToUInt16(b, k + 5);
+			c.CommerceLimit = BitConverter.ToUInt16(b, k + 7);
+			c.Commerce = BitConverter.ToUInt16(b, k + 9);
+			c.PeopleDevotion = b[k + 11];
+			c.AvoidCalamity = b[k + 12];
+			c.PopulationLimit = BitConverter.ToUInt32(b, k + 13);
+			c.Population = BitConverter.ToUInt32(b, k + 17);
+			c.Money = BitConverter.ToUInt16(b, k + 21);
+			c.Food = BitConverter.ToUInt16(b, k + 23);
+			c.MothballArms = BitConverter.ToUInt16(b, k + 25);
+			c.PersonQueue = b[k + 27];
+			c.Persons = b[k + 28];
+			c.ToolQueue = b[k + 29];
+			c.Tools = b[k + 30];
+			return c;
+		}
+
+		private void WriteCity(CITY c, byte[] b, int k)
+		{
+			b[k] = c.Id;
+			b[k + 1] = c.Belong;
+			b[k + 2] = c.SatrapId;
+			BitConverter.GetBytes(c.FarmingLimit).CopyTo(b, k + 3);
+			BitConverter.GetBytes(c.Farming).CopyTo(b, k + 5);
+			BitConverter.GetBytes(c.CommerceLimit).CopyTo(b, k + 7);
+			BitConverter.GetBytes(c.Commerce).CopyTo(b, k + 9);
+			b[k + 11] = c.PeopleDevotion;
+			b[k + 12] = c.AvoidCalamity;
+			BitConverter.GetBytes(c.PopulationLimit).CopyTo(b, k + 13);
+			BitConverter.GetBytes(c.Population).CopyTo(b, k + 17);
+			BitConverter.GetBytes(c.Money).CopyTo(b, k + 21);
+			BitConverter.GetBytes(c.Food).CopyTo(b, k + 23);
+			BitConverter.GetBytes(c.MothballArms).CopyTo(b, k + 25);
+			b[k + 27] = c.PersonQueue;
+			b[k + 28] = c.Persons;
+			b[k + 29] = c.ToolQueue;
+			b[k + 30] = c.Tools;
+		}
+
 		private void OpenLib(object sender,System.EventArgs e)
 		{
 			isLib = true;
@@ -893,6 +1361,23 @@ namespace BelvoNor
 			}
 			bw1.Close();
 			fs1.Close();
+		}
+
+		//存档的武将从12开始，城池从4775开始
+		private void UpdateHeroSav()
+		{
+			for (int i = 0; i < 200; i++)
+			{
+				WriteHero(savhero[i], savByte, 12 + i * 15);
+			}
+		}
+
+		private void UpdateCitySav()
+		{
+			for (int i = 0; i < 38; i++)
+			{
+				WriteCity(savcity[i], savByte, 4775 + i * 31);
+			}
 		}
 
 		/*for Save*/

@@ -12,6 +12,9 @@ namespace BelvoNor
 		public byte iq=0;
 		public byte move=0;
 		public byte arm=0;
+		public byte AppearYear=0;
+		public byte SearchId=0;
+		public byte AppearCityId=0;
 		public string name=null;
 	}
 }

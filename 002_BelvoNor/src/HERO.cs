@@ -15,7 +15,7 @@ namespace BelvoNor
 		public Byte Experience=0;
 		public Byte Thew=0;
 		public Byte ArmsType=0;
-		public Int16 Arms=0;
+		public UInt16 Arms=0;
 		/// <summary>
 		/// Always holds exactly two entries, so callers can index 0 and 1 without a null or length
 		/// check.
