@@ -230,7 +230,8 @@ public class Form1Tests : IDisposable
 	public void TabSwitch_ShowsNamesEditedOnAnotherPage()
 	{
 		OpenLib(lib);
-		form.Show();
+		// the tab control raises SelectedIndexChanged once it has its window
+		Assert.NotEqual(IntPtr.Zero, Get<TabControl>("tabControl1").Handle);
 		Id("cbxGoodId", 1);
 		Get<TabControl>("tabControl1").SelectedIndex = 1;
 		Set("tbxCityName", "Luoyang");

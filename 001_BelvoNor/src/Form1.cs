@@ -846,6 +846,8 @@ namespace BelvoNor
 			}
 			else if (index == 3)
 			{
+				//先让新显示的页面画完，否则头像会被擦掉
+				Application.DoEvents();
 				ShowInBox(cbxHeadPeriod.SelectedIndex + 47, (int)cbxHeadId.Value);
 			}
 		}
