@@ -224,6 +224,15 @@ public class Form1Tests : IDisposable
 		Click("button7_Click_1");
 		Assert.Equal("", Text("tbxSavPos"));
 		Assert.False(Get<Control>("tbcSav").Enabled);
+
+		// only slot 2 there: it is opened, and picking slot 1 creates no empty files
+		foreach (string f in new[] { "sango2.sav", "sango3.sav" })
+			File.Copy(Path.Combine(dir, f), Path.Combine(empty, f));
+		Click("button7_Click_1");
+		Assert.Equal(new[] { "存档二", "2-Hero0" }, new[] { Text("cbxSaveId"), Text("tbxSaveHeroName") });
+		Answer(() => Select("cbxSaveId", 0));
+		Assert.False(File.Exists(Path.Combine(empty, "sango0.sav")));
+		Assert.Equal("2-Hero0", Text("tbxSaveHeroName"));
 	}
 
 	[Fact]

@@ -150,6 +150,7 @@ namespace BelvoNor
                 string pic = openFileDialog4.FileName;
                 textBox2.Text = pic;
                 // Image.FromFile keeps the chosen file locked while the image is in use.
+                if (pbxHead.Image != null) pbxHead.Image.Dispose();
                 pbxHead.Image = System.Drawing.Image.FromFile(pic);
             }
         }
@@ -175,6 +176,7 @@ namespace BelvoNor
         /// </summary>
         void radioButton2_CheckedChanged(object sender, EventArgs e)
         {
+            if (!radioButton2.Checked) return;
             radioButton2.Checked = false;
             MessageBox.Show("暂不支持");
             radioButton1.Checked = true;
@@ -188,9 +190,6 @@ namespace BelvoNor
 
         void cbxHeadPeriod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Resetting the id may raise cbxHeadId_ValueChanged before the portraits below are
-            // prepared.
-            cbxHeadId.Value = 0;
             int period = cbxHeadPeriod.SelectedIndex + 47;
             // This prepares portraits 0-199, matching the 0-199 general range in the limits
             // notice.
@@ -198,6 +197,9 @@ namespace BelvoNor
             {
                 InitResPic(period, i, 0);
             }
+            // 先准备好头像再显示，id已是0时也要重画
+            cbxHeadId.Value = 0;
+            ShowInBox(period, 0);
         }
 
         void button13_Click(object sender, EventArgs e)

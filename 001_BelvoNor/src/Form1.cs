@@ -250,6 +250,7 @@ namespace BelvoNor
 					MessageBox.Show("保存成功");
 
 				}
+				img.Dispose();
 			}
 		}
 
@@ -279,6 +280,7 @@ namespace BelvoNor
                 // picture 3 gives "1_3.bmp". Image.Save replaces an existing file of that name.
                 string p = System.IO.Path.Combine(path, (index - 47) + "_" + picno + ".bmp");
                 img.Save(p, ImageFormat.Bmp);
+                img.Dispose();
             }
         }
 
@@ -354,6 +356,7 @@ namespace BelvoNor
 				Rectangle r = new Rectangle(0, 0, pbxHead.Width, pbxHead.Height);
 				g.DrawImage(img, r);
 				g.Dispose();
+				img.Dispose();
 			}
 		}
 
@@ -418,12 +421,13 @@ namespace BelvoNor
 			{
 				System.IO.MemoryStream memt = new System.IO.MemoryStream(newheadByte);
 				System.Drawing.Image image = System.Drawing.Image.FromStream(memt);
-				memt.Close();
 				Graphics g = pbxHead.CreateGraphics();
 				g.Clear(Color.White);
 				Rectangle r = new Rectangle(0, 0, pbxHead.Width, pbxHead.Height);
 				g.DrawImage(image, r);
 				g.Dispose();
+				image.Dispose();
+				memt.Close();
 			}
 			catch
 			{
@@ -918,6 +922,11 @@ namespace BelvoNor
 				filename += "\\sango4.sav";
 				filename1 += "\\sango5.sav";
 			}
+			if (!System.IO.File.Exists(filename))
+			{
+				MessageBox.Show("存档位置错误");
+				return;
+			}
 			g_filename = filename;
 			g_filename1 = filename1;
 
@@ -1310,8 +1319,10 @@ namespace BelvoNor
 					tbxSavPos.Text = path;
 					cbxSaveId.Enabled = true;
 					tbcSav.Enabled = true;
-					cbxSaveId.SelectedIndex = 0;
-					OpenSsv(0);
+					// 打开第一个存在的存档
+					int idx = System.IO.File.Exists(path + "\\sango0.sav") ? 0 : System.IO.File.Exists(path + "\\sango2.sav") ? 1 : 2;
+					cbxSaveId.SelectedIndex = idx;
+					OpenSsv(idx);
 					cbxSaveHeroId.Value = 0;
 					SetHeroInfo();
 					SetSavHeroData();

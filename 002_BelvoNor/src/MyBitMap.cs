@@ -153,9 +153,9 @@ namespace BelvoNor
 				buf[i] = bf[i - 0x3E];
             }
 			
+			// 流不关闭：图像存活期间仍要读它
 			System.IO.MemoryStream ms = new System.IO.MemoryStream(buf);
 			System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
-			ms.Close();
 			return img;
 		}
 
@@ -247,9 +247,9 @@ namespace BelvoNor
 			// A stream that cannot be decoded yields null, not an exception, so callers must check
 			// for null.
 			try {
+				// 流不关闭：图像存活期间仍要读它
 				System.IO.MemoryStream ms = new System.IO.MemoryStream(buf);
 				System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
-				ms.Close();
 				return img;
 			} catch {
 				return null;
