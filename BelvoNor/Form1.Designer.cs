@@ -368,7 +368,7 @@ namespace BelvoNor
 			this.button5.Click += this.button5_Click_1;
 			this.button6.Click += this.button6_Click;
 			this.tabControl1.SelectedIndexChanged += this.tabControl1_SelectedIndexChanged;
-			this.cbxHeroPeriod.SelectedIndexChanged += this.comboBox1_SelectedIndexChanged;
+			this.cbxHeroPeriod.SelectedIndexChanged += this.cbxHeroPeriod_SelectedIndexChanged;
 			this.cbxHeroId.ValueChanged += this.cbxHeroId_ValueChanged;
 			this.button1.Click += this.button1_Click;
 			this.cbxCityPeriod.SelectedIndexChanged += this.cbxCityPeriod_SelectedIndexChanged;

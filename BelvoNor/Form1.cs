@@ -84,7 +84,7 @@ namespace BelvoNor
 			}
 		}
 
-		private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void cbxHeroPeriod_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if (noRlb) return;
 			cannotSave = true;
@@ -1282,7 +1282,7 @@ namespace BelvoNor
 			textBox1.Text = filename;
 
 			tabControl1.Enabled = true;
-			comboBox1_SelectedIndexChanged(sender, e);
+			cbxHeroPeriod_SelectedIndexChanged(sender, e);
 		}
 		
 		private void button6_Click(object sender, System.EventArgs e)
