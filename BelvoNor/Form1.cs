@@ -168,12 +168,6 @@ namespace BelvoNor
 		{
 			if (type == 0)//jpg
 			{
-				byte[] Width = new byte[4];
-				Width[0] = resByte[resselected, 4];
-				Width[1] = 0x00;
-				Width[2] = 0x00;
-				Width[3] = 0x00;
-				int width = BitConverter.ToInt32(Width, 0);
 				int length = 0;
 				int q = 6;
 				// JPG blocks sit back to back after the 6-byte header, each led by a 4-byte
@@ -226,8 +220,7 @@ namespace BelvoNor
 			for (int i = 6; i < len; i++)
 			{
 				// Every stored byte is bit-inverted before it goes into the bitmap.
-				int k = 255 - Convert.ToInt32(resPicByte[picno, i - 6]);
-				savebmp.biImage[i - 6] = Convert.ToByte(k);
+				savebmp.biImage[i - 6] = (byte)(255 - resPicByte[picno, i - 6]);
 			}
 			//图片头文件的原理是直接粘贴在24位bmp头的上面
 			//为了节省地址操作，直接重写了整个头文件
@@ -261,8 +254,7 @@ namespace BelvoNor
             int len = resPicByteLen[picno] + 6;
             for (int i = 6; i < len; i++)
             {
-                int k = 255 - Convert.ToInt32(resPicByte[picno, i - 6]);
-                savebmp.biImage[i - 6] = Convert.ToByte(k);
+                savebmp.biImage[i - 6] = (byte)(255 - resPicByte[picno, i - 6]);
             }
             //图片头文件的原理是直接粘贴在24位bmp头的上面
             //为了节省地址操作，直接重写了整个头文件
@@ -335,8 +327,7 @@ namespace BelvoNor
 			int len = resPicByteLen[picno] + 6;
 			for (int i = 6; i < len; i++)
 			{
-				int k = 255 - Convert.ToInt32(resPicByte[picno, i - 6]);
-				savebmp.biImage[i - 6] = Convert.ToByte(k);
+				savebmp.biImage[i - 6] = (byte)(255 - resPicByte[picno, i - 6]);
 			}
 			//图片头文件的原理是直接粘贴在24位bmp头的上面
 			//为了节省地址操作，直接重写了整个头文件
@@ -452,7 +443,6 @@ namespace BelvoNor
 
 		private void SetCityInfo()
 		{
-			int index = cbxCityPeriod.SelectedIndex;
 			cbxCityBelong.Items.Clear();
 			cbxCityBelong.Items.Add("无");
 			// Index 0 is "无" and hero i sits at index i + 1, so a Belong byte is the hero number
@@ -555,7 +545,6 @@ namespace BelvoNor
 
 		private void SetGoodInfo()
 		{
-			int index = cbxGoodPeriod.SelectedIndex;
 			cbxGoodAppearCityId.Items.Clear();
 			cbxGoodSearchId.Items.Clear();
 			cbxGoodAppearCityId.Items.Add("无");

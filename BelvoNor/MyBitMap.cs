@@ -42,7 +42,6 @@ namespace BelvoNor
 		/// </summary>
 		public System.Drawing.Image BytesToImage(int no) {
 
-			Int32 sz = BitConverter.ToInt32(bfSize, 0);
 			Int32 w = BitConverter.ToInt32(biWidth, 0);
 			Int32 h = BitConverter.ToInt32(biHeight, 0);
 
@@ -162,7 +161,6 @@ namespace BelvoNor
 		// ---------------------------------------------- 转换为24位色图像 ----------------------------------------------------
 		public System.Drawing.Image BytesToImageColor(int no) {
 			// 读入图像信息
-			Int32 sz = BitConverter.ToInt32(bfSize, 0);
 			Int32 w = BitConverter.ToInt32(biWidth, 0);
 			Int32 h = BitConverter.ToInt32(biHeight, 0);
 			// Example: w=10 gives 30 bytes of pixels padded to 32.
@@ -230,7 +228,6 @@ namespace BelvoNor
 			// 转换数据
 			byte[] bf = new byte[fSize];
 
-			int w2 = w;
             w = w * 3;
 
             for(int j=0;j<h;j++) {
